@@ -74,7 +74,6 @@ namespace UnityEngine
                 c.started = false;
             }
             clone.transform.position = position;
-            clone.transform.rotation = rotation;
             Engine.scene.Add(clone);
             return clone;
         }
@@ -121,7 +120,6 @@ namespace UnityEngine
     public class Transform : Component
     {
         public Vector3 position;
-        public Quaternion rotation;
     }
 
     public class Rigidbody : Component
