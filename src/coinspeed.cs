@@ -29,5 +29,6 @@ public class coinspeed : GameManager
         // Counts any trigger contact, not only the player; the static total survives scene
         // reloads.
         Score = Score + 1;
+        Destroy(gameObject);
     }
 }

@@ -78,7 +78,7 @@ namespace UnityEngine
             return clone;
         }
 
-        public static void Destroy(GameObject obj, float t) => Engine.destroys.Add((obj, Engine.clock + t));
+        public static void Destroy(GameObject obj, float t = 0) => Engine.destroys.Add((obj, Engine.clock + t));
     }
 
     public class GameObject : Object

@@ -21,6 +21,8 @@ public class GameTests
         var first = Started(name);
         Play.Run(period - 0.1f);
         Assert.Equal(All(spawner)[0].transform.position.z + speed * (period - 0.1f), first.transform.position.z, 0.01f);
+        // Out of its lane, but not to the right, where obstacles come.
+        Play.Command(first.transform.position.x < 0 ? "" : "a");
         Assert.Single(All(name));
         Play.Run(0.2f);
         Assert.Equal(2, All(name).Length);
@@ -71,7 +73,7 @@ public class GameTests
     }
 
     [Fact]
-    public void ACoinThatReachesThePlayerScores()
+    public void ACoinThatReachesThePlayerScoresAndGoes()
     {
         float x = Started("coin").transform.position.x;
         if (x != 0)
@@ -81,6 +83,7 @@ public class GameTests
         int score = coinspeed.Score;
         Play.Run(2.5f);
         Assert.Equal((score + 1).ToString(), Play.score.text);
+        Assert.Single(All("coin"));
     }
 
     [Fact]
