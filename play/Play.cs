@@ -74,7 +74,7 @@ public static class Play
         }
     }
 
-    // Prefabs stay out of the scene, as Unity's prefab assets do.
+    // Prefabs stay out of the scene, as in Unity.
     static void Build()
     {
         var coin = new GameObject("coin");

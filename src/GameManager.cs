@@ -69,7 +69,7 @@ public class GameManager : MonoBehaviour
         // The field is overwritten with each clone, so the next spawn copies the newest clone
         // instead of the prefab.
         coin = GameObject.Instantiate(coin, new Vector3(spos, 0.52f, transform.position.z), Quaternion.identity);
-        // A clone lives 2.7 seconds; at eight units per second it travels about 21.6 units.
+        // A missed clone lives 2.7 seconds; at eight units per second it travels about 21.6 units.
         Destroy(coin, 2.7f);
     }
     public void startbut()
